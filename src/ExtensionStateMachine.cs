@@ -655,8 +655,9 @@ namespace VegasExtensionTemplate
                     ProjectSaved.Invoke(projpath);
 
             }
-            //We may have missed the ProjectLoaded event, so load the project now
-            else if (ProjectState == ExtensionState.ProjectClosed)
+            //We may have missed the ProjectLoaded event, or the project had no path until this
+            //first save, so load the project now
+            else if (ProjectState == ExtensionState.ProjectClosed || ProjectState == ExtensionState.ProjectLoading)
             {
                 System.Diagnostics.Debug.Print("Saving new Project");
                 // These two requests are separate, so each drains the queue on its own call.

@@ -84,5 +84,23 @@ namespace VegasExtensionTemplate.Tests
                 Assert.Empty(Host.Windows);
             }
         }
+
+        [Fact]
+        public void SavingANeverSavedProjectReportsItOpened()
+        {
+            using (Host host = new Host(""))
+            {
+                string[] opened = host.OpenPanel();
+
+                host.Vegas.RaiseProjectOpening();
+                host.Vegas.RaiseProjectOpened();
+                host.Vegas.Project.FilePath = Host.ProjectFile;
+                host.Vegas.RaiseProjectSaved();
+                host.Vegas.Project.Tracks.Add(new Track());
+                host.Vegas.RaiseTrackCountChanged();
+
+                Assert.Equal(new[] { "ProjectOpening", "ProjectOpened", "TrackCountChanged" }, host.LinesAfter(opened));
+            }
+        }
     }
 }
