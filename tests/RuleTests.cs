@@ -44,9 +44,7 @@ namespace VegasExtensionTemplate.Tests
         public void TrackEventStateChangedReportsCursorMovesAndCanBeSkippedOnce()
         {
             Vegas vegas = new Vegas();
-            vegas.Project.FilePath = Host.ProjectFile;
-            new MyVegasExtensionModule().InitializeModule(vegas);
-            ExtensionStateMachine machine = new ExtensionStateMachine(vegas);
+            ExtensionStateMachine machine = MachineOnASavedProject(vegas);
             List<string> heard = new List<string>();
             machine.EventStateChanged += () => heard.Add("EventStateChanged");
             machine.EventCursorLocChanged += () => heard.Add("EventCursorLocChanged");
@@ -65,6 +63,14 @@ namespace VegasExtensionTemplate.Tests
             vegas.RaiseTrackEventStateChanged();
             vegas.RaiseTrackEventStateChanged();
             Assert.Equal(new[] { "EventStateChanged" }, heard);
+        }
+
+        /// <summary> Builds the state machine on the host as the window does, with a saved project open. </summary>
+        private static ExtensionStateMachine MachineOnASavedProject(Vegas vegas)
+        {
+            vegas.Project.FilePath = Host.ProjectFile;
+            new MyVegasExtensionModule().InitializeModule(vegas);
+            return new ExtensionStateMachine(vegas);
         }
 
         [Fact]
@@ -124,9 +130,7 @@ namespace VegasExtensionTemplate.Tests
         public void PathQueriesNeedTheLoadedAppAndASavedProject()
         {
             Vegas vegas = new Vegas();
-            vegas.Project.FilePath = Host.ProjectFile;
-            new MyVegasExtensionModule().InitializeModule(vegas);
-            ExtensionStateMachine machine = new ExtensionStateMachine(vegas);
+            ExtensionStateMachine machine = MachineOnASavedProject(vegas);
 
             Assert.Equal("", machine.ProjectDataPath);
             Assert.Equal("", machine.ProjectFileName);
