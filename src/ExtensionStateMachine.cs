@@ -158,15 +158,12 @@ namespace VegasExtensionTemplate
                                     // Shutdown fires.
                                     StateQueue.Enqueue(ExtensionState.ProjectClosing);
                                     StateQueue.Enqueue(ExtensionState.ProjectClosed);
-                                    // we are shutting down while a project is still loaded,
-                                    // so the project gets unloaded before the shutdown
-                                    if (Shutingdown != null)
-                                        Shutingdown.Invoke();
-                                    // Shutdown is queued only when a project was loaded. Closing
-                                    // the app with no project open raises neither Shutingdown nor
-                                    // Shutdown from this branch.
-                                    StateQueue.Enqueue(ExtensionState.AppShutdown);
                                 }
+                                // we are shutting down; a project still loaded gets unloaded
+                                // before the shutdown
+                                if (Shutingdown != null)
+                                    Shutingdown.Invoke();
+                                StateQueue.Enqueue(ExtensionState.AppShutdown);
                                 break;
                             default:
                                 // Already ByPassed this Event because

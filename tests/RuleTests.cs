@@ -114,7 +114,7 @@ namespace VegasExtensionTemplate.Tests
         }
 
         [Fact]
-        public void ClosingTheAppWindowWithNoProjectListsNothing()
+        public void ClosingTheAppWindowWithNoProjectStillShutsDown()
         {
             using (Host host = new Host(""))
             {
@@ -122,7 +122,7 @@ namespace VegasExtensionTemplate.Tests
 
                 host.Vegas.CloseAppWindow();
 
-                Assert.Empty(host.LinesAfter(opened));
+                Assert.Equal(new[] { "Shutingdown", "Shutdown" }, host.LinesAfter(opened));
             }
         }
 
