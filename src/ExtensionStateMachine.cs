@@ -475,9 +475,7 @@ namespace VegasExtensionTemplate
                 //  LocalUserAppDataPath returns: ...appdir\Application Data\VendorName\ProductName\ProductVersion
                 string auxPath = Application.LocalUserAppDataPath;
 
-                //  deletes current version number for usage in all others versions
-                Directory.Delete(auxPath);
-
+                //  drops current version number for usage in all others versions
                 //  returns: ...appdir\Application Data\VendorName\ProductName
                 auxPath = Directory.GetParent(auxPath).FullName;
 

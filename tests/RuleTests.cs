@@ -146,9 +146,10 @@ namespace VegasExtensionTemplate.Tests
             Assert.Equal("", machine.ProjectFileName);
             Assert.False(machine.IsProjectPathValid);
 
-            string versionFolder = Application.LocalUserAppDataPath;
-            Assert.Equal(Directory.GetParent(versionFolder).FullName, machine.AppDataPath);
-            Assert.False(Directory.Exists(versionFolder));
+            string versionFile = Path.Combine(Application.LocalUserAppDataPath, "settings.xml");
+            File.WriteAllText(versionFile, "");
+            Assert.Equal(Directory.GetParent(Application.LocalUserAppDataPath).FullName, machine.AppDataPath);
+            Assert.True(File.Exists(versionFile));
         }
 
         [Fact]
