@@ -5,7 +5,7 @@ using Xunit;
 
 namespace VegasExtensionTemplate.Tests
 {
-    public class JobTests
+    public class ExtensionTests
     {
         [Fact]
         public void ModuleHandsBackTheViewCommandWithItsIcon()
